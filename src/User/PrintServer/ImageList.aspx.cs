@@ -39,6 +39,8 @@ public partial class User_PrintServer_ImageList : System.Web.UI.Page
         switch (e.CommandName.ToLower())
         {
             case "del2":
+                bpbll.GetDelete(DataConverter.CLng(e.CommandArgument));
+                Bind();
                 break;
         }
 

@@ -1,0 +1,3 @@
+CREATE TABLE ZL_PrintType(P_ID INTEGER PRIMARY KEY, P_Ream TEXT, P_Proportion TEXT, P_Mask INT, P_MaskUrl TEXT);
+CREATE TABLE ZL_Print(P_ID INTEGER PRIMARY KEY, P_AddTime DATETIME, P_Ream TEXT, P_State INT, P_Type_ID INT, P_PrintUrl TEXT, P_UserID INT, P_PID INT);
+INSERT INTO ZL_PrintType VALUES(1, '<Ream><Item><ShowType>obverse</ShowType><ShowPic>/UploadFiles/Print/front.png</ShowPic><ShowMask>/UploadFiles/Print/frontmask.png</ShowMask></Item><Item><ShowType>reverse</ShowType><ShowPic>/UploadFiles/Print/back.png</ShowPic><ShowMask>/UploadFiles/Print/backmask.png</ShowMask></Item></Ream>', '3:2', 2, '/UploadFiles/Print/frontmask.png,/UploadFiles/Print/backmask.png');
