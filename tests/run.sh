@@ -31,8 +31,8 @@ t "compose writes a JPEG of the mask's size" '[ "$(size "$plain")" = 300x200 ]'
 t "signed out, the preview asks to sign in and offers no save" 'has 请先 && ! has Button1'
 post 'ShowPrint.aspx?PID=1&Item=5' 0 "hfImg=0,1,0,0,$P/back.png,0,0|2,3,10,10,你好,DejaVu Sans,20|0,2,0,0,$P/backmask.png,0,0|"
 t "a text item changes the picture" '! cmp -s <(curl -s "$S$plain") <(curl -s "$S$(img)")'
-get 'ShowPrint.aspx?PID=1&Item=5' 9; post 'ShowPrint.aspx?PID=1&Item=5' 9 "hfImg=$ITEMS" Button1=保存
-t "save adds the print for the user and calls shoImg" 'has "shoImg({" && [ "$(sqlite3 $DB "SELECT P_UserID, P_Type_ID, P_PID, P_PrintUrl FROM ZL_Print")" = "9|1|5|$(img)" ] && [ "$(size "$(img)")" = 300x200 ]'
+get 'ShowPrint.aspx?PID=1&Item=5' 9; post 'ShowPrint.aspx?PID=1&Item=5' 9 "hfImg=${ITEMS}2,3,10,10,It's,DejaVu Sans,20|" Button1=保存
+t "save adds the print for the user and calls shoImg with its items" 'has "shoImg({" && ! has "It'"'"'s" && [ "$(sqlite3 $DB "SELECT P_UserID, P_Type_ID, P_PID, P_PrintUrl FROM ZL_Print")" = "9|1|5|$(img)" ] && [ "$(size "$(img)")" = 300x200 ]'
 
 sqlite3 $DB "DELETE FROM ZL_Print; INSERT INTO ZL_Print(P_ID, P_AddTime, P_UserID, P_PrintUrl) VALUES
     (1, '2026-01-01 10:00:00', 5, '/a.jpg'), (2, '2026-01-03 10:00:00', 5, '/b.jpg'), (3, '2026-01-02 10:00:00', 5, '/c.jpg'), (4, '2026-01-04 10:00:00', 6, '/d.jpg')"
@@ -46,5 +46,7 @@ get 'ShowImage.aspx?PID=3' 5
 t "a middle print links to the newer and the older one" 'has "<img src=\"/c.jpg\"" && has "?PID=2'"'"'>上一张" && has "?PID=1'"'"'>下一张"'
 get 'ShowImage.aspx?PID=2' 5
 t "the newest print has no previous" '! has 上一张 && has "?PID=3'"'"'>下一张"'
+get 'ShowImage.aspx?PID=4' 5
+t "another user's print is not shown" '! has /d.jpg'
 echo "$pass passed, $fail failed"
 [ $fail = 0 ]

@@ -62,7 +62,10 @@ namespace ZoomLa.BLL
                     int x = DataConverter.CLng(item[2]), y = DataConverter.CLng(item[3]), a = DataConverter.CLng(item[5]), b = DataConverter.CLng(item[6]);
                     if (item[0] == "2")
                     {
-                        g.DrawString(item[4], new Font(item[5], b), Brushes.Black, x, y);
+                        using (Font font = new Font(item[5], b))
+                        {
+                            g.DrawString(item[4], font, Brushes.Black, x, y);
+                        }
                     }
                     else
                     {
@@ -75,6 +78,7 @@ namespace ZoomLa.BLL
                         {
                             g.DrawImage(img, x, y, a, b);
                         }
+                        img.Dispose();
                     }
                 }
                 MemoryStream ms = new MemoryStream();

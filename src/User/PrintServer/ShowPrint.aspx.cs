@@ -66,6 +66,8 @@ public partial class User_PrintServer_ShowPrint : System.Web.UI.Page
                 foldername = FileSystemObject.CreateFileFolder((Request.PhysicalApplicationPath + dir).Replace("\\/", "\\"), HttpContext.Current);
                 FileSystemObject.CreateFileFolder(foldername, HttpContext.Current);
                 tphc(foldername, str3, ImgSepc, MaskSepc, img.Width, img.Height);
+                img.Dispose();
+                fs.Close();
             }
         }
     }
@@ -86,8 +88,12 @@ public partial class User_PrintServer_ShowPrint : System.Web.UI.Page
     /// <returns></returns>
     private byte[] setPhotoByte(string photoPath)
     {
-        //获得图片大小并转换成二进制
-        string strPath = photoPath;
+        //获得图片大小并转换成二进制，只读站点目录内的文件
+        string strPath = Path.GetFullPath(photoPath);
+        if (!strPath.StartsWith(Request.PhysicalApplicationPath, StringComparison.Ordinal))
+        {
+            throw new HttpException(400, "图片不在站点目录内");
+        }
         FileStream fs = new FileStream(strPath, FileMode.Open, FileAccess.Read);
         byte[] PhotoByte = new byte[fs.Length];
         fs.Read(PhotoByte, 0, PhotoByte.Length);
@@ -116,7 +122,7 @@ public partial class User_PrintServer_ShowPrint : System.Web.UI.Page
 
             //向父级页面输入值
             string thisresult = "{'P_AddTime':'" + mp.P_AddTime + "'" +
-                              ",'P_Ream':'" + mp.P_Ream + "'" +
+                              ",'P_Ream':'" + HttpUtility.JavaScriptStringEncode(mp.P_Ream) + "'" +
                               ",'P_State':'" + mp.P_State + "'" +
                               ",'P_Type_ID':'" + mp.P_Type_ID + "'" +
                               ",'P_PrintUrl':'" + mp.P_PrintUrl + "'" +
