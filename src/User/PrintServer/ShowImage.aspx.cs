@@ -20,11 +20,11 @@ public partial class User_PrintServer_ShowImage : System.Web.UI.Page
     {
         if(Request.QueryString["PID"]!=null)
         {
-            pid = DataConverter .CLng  (Request.QueryString["PID"]);
+            pid = DataConverter.CLng(Request.QueryString["PID"]);
         }
-       GetCurentPic();
+       GetCurrentPic();
     }
-    private void GetCurentPic()
+    private void GetCurrentPic()
     {
         ZoomLa.Model.M_Print mp = bpbll.GetSelect(pid);
         //只显示自己的印刷品
