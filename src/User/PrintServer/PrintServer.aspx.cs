@@ -35,7 +35,7 @@ public partial class User_PrintServer_PrintServer : System.Web.UI.Page
                     {
                         js = SetImg(ds.Tables[m].Rows[i]["ShowPic"].ToString(), ds.Tables[m].Rows[i]["ShowMask"].ToString()) + "&mcOrient=obverse";
                     }
-                    if (ds.Tables[m].Rows[i]["ShowType"].ToString() != "" && ds.Tables[m].Rows[i]["ShowPic"].ToString() != "" && ds.Tables[m].Rows[i]["ShowMask"].ToString() != "" && ds.Tables[m].Rows[i]["ShowType"].ToString() != "")
+                    if (ds.Tables[m].Rows[i]["ShowType"].ToString() != "" && ds.Tables[m].Rows[i]["ShowPic"].ToString() != "" && ds.Tables[m].Rows[i]["ShowMask"].ToString() != "")
                     {
                         sb4.Append("<img src='" + ds.Tables[m].Rows[i]["ShowPic"].ToString() + "' onclick=\"SetBG('" + ds.Tables[m].Rows[i]["ShowPic"].ToString() + "','" + ds.Tables[m].Rows[i]["ShowMask"].ToString() + "','" + ds.Tables[m].Rows[i]["ShowType"].ToString() + "')\" style='cursor:pointer' width='100px' />&nbsp; &nbsp;");
                     }
@@ -91,6 +91,6 @@ public partial class User_PrintServer_PrintServer : System.Web.UI.Page
         js = "&Mask=" + mask;
         hfMack.Value = "0,2,0,0," + mask + ",0,0|";
         hfImg.Value ="0,1,0,0,"+ str+",0,0|";
-        return "?Bottom=" + str + "&h=" + h + "&w=" + w + "" + js;
+        return "?Bottom=" + str + "&h=" + h + "&w=" + w + js;
     }
 }
