@@ -19,22 +19,22 @@ public partial class User_PrintServer_ShowPrint : System.Web.UI.Page
         if (Request.QueryString["PID"] != null && Request.QueryString["Item"] != null&&hfImg.Value!="")
         {//分配属性数组
             B_PrintType pt = new B_PrintType();
-            string wl = "";
+            string maskUrl = "";
             ZoomLa.Model.M_PrintType mpt=pt.GetSelect(Convert.ToInt32(Request.QueryString["PID"].ToString()));
-            string ss =mpt.P_Ream.ToString();
             MatchCollection matches;
+            string ss =mpt.P_Ream.ToString();
             string patten = "<ShowMask>(?<name>.*?)</ShowMask>";
             matches = Regex.Matches(ss,@patten, RegexOptions.IgnoreCase);
             foreach (Match match in matches)
             {
                 if (match.Groups["name"].ToString().ToString().Length > 0)  //判读有无匹配到值
                 {
-                    wl = match.Groups["name"].ToString();
+                    maskUrl = match.Groups["name"].ToString();
                     }
             }
-            if (wl.Length>0)
+            if (maskUrl.Length>0)
             {
-                string strPath = Server.MapPath(wl);
+                string strPath = Server.MapPath(maskUrl);
                 FileStream fs = new FileStream(strPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 System.Drawing.Image img = System.Drawing.Image.FromStream(fs);
                 if (!buser.CheckLogin())
@@ -45,41 +45,41 @@ public partial class User_PrintServer_ShowPrint : System.Web.UI.Page
                 string valueField = hfImg.Value;
                 string[] Pimg = valueField.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                 pid = Request.QueryString["PID"].ToString();
-                itme = Request.QueryString["Item"].ToString() ;
-                ArrayList ImgSepc = new ArrayList();
-                ArrayList MaskSepc = new ArrayList();
+                item = Request.QueryString["Item"].ToString() ;
+                ArrayList ImgSpec = new ArrayList();
+                ArrayList ItemSpec = new ArrayList();
                 for (int j = 0; j < Pimg.Length; j++)
                 {
                     string[] itemoImg = Pimg[j].Split(',');
-                    MaskSepc.Add(itemoImg);
+                    ItemSpec.Add(itemoImg);
                     if (itemoImg[0].ToString() != "2")
                     {
-                        ImgSepc.Add(setPhotoByte((Request.PhysicalApplicationPath + itemoImg[4]).Replace("\\/", "\\")));
+                        ImgSpec.Add(setPhotoByte((Request.PhysicalApplicationPath + itemoImg[4]).Replace("\\/", "\\")));
                     }
                     else
                     {
-                        ImgSepc.Add(new object());
+                        ImgSpec.Add(new object());
                     }
                 }
-                str3 = DataSecurity.MakeFileRndName();
+                imgName = DataSecurity.MakeFileRndName();
                 dir = VirtualPathUtility.AppendTrailingSlash(ZoomLa.Components.SiteConfig.SiteOption.UploadDir) + "FlashImgUpload/type/";
                 foldername = FileSystemObject.CreateFileFolder((Request.PhysicalApplicationPath + dir).Replace("\\/", "\\"), HttpContext.Current);
                 FileSystemObject.CreateFileFolder(foldername, HttpContext.Current);
-                tphc(foldername, str3, ImgSepc, MaskSepc, img.Width, img.Height);
+                tphc(foldername, imgName, ImgSpec, ItemSpec, img.Width, img.Height);
                 img.Dispose();
                 fs.Close();
             }
         }
     }
     //合成图片
-    string foldername = "", dir = "", str3 = "",pid="",itme="";
+    string foldername = "", dir = "", imgName = "",pid="",item="";
     public void tphc(string fileFoldUrl, string fileName, ArrayList _alMemo, ArrayList _alMemo2, int _width, int _height)
     {
         byte[] bytPhoto = bpbll.get_tphcMemo(_alMemo, _alMemo2, _width, _height); ;
 
         bpbll.view_picture(fileFoldUrl, fileName,bytPhoto);
      
-        Label1.Text = "<img src='" + dir + str3 + ".jpg' />";
+        Label1.Text = "<img src='" + dir + imgName + ".jpg' />";
     }
     /// <summary>
     /// 路径
@@ -115,9 +115,9 @@ public partial class User_PrintServer_ShowPrint : System.Web.UI.Page
             mp.P_Ream = hfImg.Value;
             mp.P_State = 1;
             mp.P_Type_ID = DataConverter.CLng(pid);
-            mp.P_PrintUrl =dir+str3 + ".jpg";
+            mp.P_PrintUrl =dir+imgName + ".jpg";
             mp.P_UserID = buser.GetLogin().UserID;
-            mp.P_PID = DataConverter.CLng(itme);
+            mp.P_PID = DataConverter.CLng(item);
             bpbll.GetInsert(mp);
 
             //向父级页面输入值
