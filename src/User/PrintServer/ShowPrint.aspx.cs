@@ -22,12 +22,11 @@ public partial class User_PrintServer_ShowPrint : System.Web.UI.Page
             string maskUrl = "";
             ZoomLa.Model.M_PrintType mpt=pt.GetSelect(Convert.ToInt32(Request.QueryString["PID"].ToString()));
             MatchCollection matches;
-            string ss =mpt.P_Ream.ToString();
-            string patten = "<ShowMask>(?<name>.*?)</ShowMask>";
-            matches = Regex.Matches(ss,@patten, RegexOptions.IgnoreCase);
+            string pattern = "<ShowMask>(?<name>.*?)</ShowMask>";
+            matches = Regex.Matches(mpt.P_Ream, pattern, RegexOptions.IgnoreCase);
             foreach (Match match in matches)
             {
-                if (match.Groups["name"].ToString().ToString().Length > 0)  //判读有无匹配到值
+                if (match.Groups["name"].ToString().Length > 0)  //判读有无匹配到值
                 {
                     maskUrl = match.Groups["name"].ToString();
                     }
@@ -75,7 +74,7 @@ public partial class User_PrintServer_ShowPrint : System.Web.UI.Page
     string foldername = "", dir = "", imgName = "",pid="",item="";
     public void tphc(string fileFoldUrl, string fileName, ArrayList _alMemo, ArrayList _alMemo2, int _width, int _height)
     {
-        byte[] bytPhoto = bpbll.get_tphcMemo(_alMemo, _alMemo2, _width, _height); ;
+        byte[] bytPhoto = bpbll.get_tphcMemo(_alMemo, _alMemo2, _width, _height);
 
         bpbll.view_picture(fileFoldUrl, fileName,bytPhoto);
      
