@@ -28,7 +28,7 @@ public partial class User_PrintServer_ShowImage : System.Web.UI.Page
     {
         ZoomLa.Model.M_Print mp = bpbll.GetSelect(pid);
         //只显示自己的印刷品
-        ImgUrl = mp.P_UserID == bubll.GetLogin().UserID ? mp.P_PrintUrl.ToString() : "";
+        ImgUrl = mp.P_UserID == bubll.GetLogin().UserID ? mp.P_PrintUrl : "";
         DataTable dt =bpbll.Select_Where(" P_UserID=" + bubll.GetLogin().UserID, "*", "P_AddTime desc");
         int i = 0;
        for (i=0;i<dt.Rows.Count;i++ )
